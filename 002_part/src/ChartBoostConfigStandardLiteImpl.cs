@@ -1,0 +1,14 @@
+public class ChartBoostConfigStandardLiteImpl : IChartBoostConfig
+{
+    public ChartBoostConfigStandardLiteImpl() {}
+
+    public string AppId 
+    {
+        get { return string.Empty; }
+    }
+
+    public string AppSignature 
+    {
+        get { return string.Empty; }
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+
+//------------------------------------------------------------------------------
+
+public class DragAndDropGuide : IInteractionGuide
+{
+    public void Deactivate()
+    {
+
+    }
+}

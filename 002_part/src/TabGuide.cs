@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class TabGuide : IInteractionGuide
+{
+    public SlotSize SizeType;
+
+    public void Deactivate()
+    {
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+
+public class ToolContoller : MonoBehaviour {
+  public ItemAssetController m_AssetController;
+  public bool m_InUse;
+}

@@ -1,0 +1,13 @@
+using Bellanor.Tools;
+using UnityEngine;
+
+
+[AddComponentMenu("Bellanor/Controller/WorktopSlotController")]
+public class WorktopSlotController : MonoBehaviour {
+
+  public bool m_IsToolSlot;
+
+  void Awake() {
+   
+  }
+}
