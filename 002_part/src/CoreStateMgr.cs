@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LANGUAGE = SystemServices.LANGUAGE;
 using UnityEngine;
 using LitJson;
 

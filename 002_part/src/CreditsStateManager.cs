@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using MeltatoTools.Stateless;
-using Priletor.Diagnostic;
-using MeltatoTools;
 
 public class CreditsStateManager : MonoBehaviour {
 	

@@ -1,6 +1,4 @@
 using UnityEngine;
-using MeltatoTools.Stateless;
-using Priletor.Ads;
 using System.Collections.Generic;
 
 public class MainMenuAnimationControl : MonoBehaviour

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Bellanor.SarasCookingClass.Localization.Loc;
 
 public class RecipeOverviewAnimControl : MonoBehaviour {
 	

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Bellanor.SarasCookingClass.Localization.Loc;
 
 public class RecipeSelectionAnimControl : MonoBehaviour {
 	

@@ -1,4 +1,3 @@
-using Bellanor.Tools;
 using UnityEngine;
 
 

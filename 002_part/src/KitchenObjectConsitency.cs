@@ -1,0 +1,6 @@
+// Consistency of a kitchen object (Fill: rendered as a filling with a fill height).
+public enum KitchenObjectConsitency
+{
+    Solid,
+    Fill
+}

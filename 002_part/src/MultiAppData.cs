@@ -1,0 +1,5 @@
+// Which app of the family is running.
+public class MultiAppData
+{
+    public string AppId;
+}

@@ -1,0 +1,5 @@
+// Balancing data of the help text shown for a recipe action.
+public class PreviewHelpBalancingData
+{
+    public string DescriptionId;
+}

@@ -1,0 +1,7 @@
+// What happens to the initial object and the result when an interaction is done.
+public enum ReplacementLogic
+{
+    None,
+    RemoveInitialAndResult,
+    ReplaceInitial
+}

@@ -1,0 +1,7 @@
+// Stands in for NGUI's UIDragObject: drags its target transform.
+using UnityEngine;
+
+public class UIDragObject : MonoBehaviour
+{
+    public Transform target;
+}
