@@ -35,35 +35,32 @@ public class RecipeAction
     {
         StopListeningToModul();
 
-        while (true)
+        m_CurrentModulIndex++;
+
+        if (m_BalancingData.Moduls == null || m_CurrentModulIndex >= m_BalancingData.Moduls.Count)
         {
-            m_CurrentModulIndex++;
-
-            if (m_BalancingData.Moduls == null || m_CurrentModulIndex >= m_BalancingData.Moduls.Count)
-            {
-                Debug.Log("RecipeAction: all moduls done");
-                m_Finished = true;
-                m_Step.GoToNextAction();
-                return;
-            }
-
-            InteractionModulBalancingData modulData = m_BalancingData.Moduls[m_CurrentModulIndex];
-            IInteractionModul modul = PlaceModul(modulData);
-
-            if (modul != null)
-            {
-                m_CurrentModul = modul;
-                m_CurrentModulData = modulData;
-                modul.OnInteractionDone += OnInteractionDone;
-
-                Debug.Log("RecipeAction: Init modul " + modulData.ModulType + " on slot " + modulData.SlotId);
-                modul.Init(modulData);
-                return;
-            }
-
-            // nothing to interact with: the player could never finish this modul
-            Debug.LogError("RecipeAction: skipping modul " + m_CurrentModulIndex + " (" + modulData.ModulType + " on slot " + modulData.SlotId + ")");
+            Debug.Log("RecipeAction: all moduls done");
+            m_Finished = true;
+            m_Step.GoToNextAction();
+            return;
         }
+
+        InteractionModulBalancingData modulData = m_BalancingData.Moduls[m_CurrentModulIndex];
+        IInteractionModul modul = PlaceModul(modulData);
+
+        if (modul == null)
+        {
+            // nothing to interact with: the recipe can't go on
+            Debug.LogError("RecipeAction: can't start modul " + m_CurrentModulIndex + " (" + modulData.ModulType + " on slot " + modulData.SlotId + ")");
+            return;
+        }
+
+        m_CurrentModul = modul;
+        m_CurrentModulData = modulData;
+        modul.OnInteractionDone += OnInteractionDone;
+
+        Debug.Log("RecipeAction: Init modul " + modulData.ModulType + " on slot " + modulData.SlotId);
+        modul.Init(modulData);
     }
 
     private void OnInteractionDone(object sender, IInteractionModul.InterActionModuleInfo args)

@@ -79,6 +79,32 @@ namespace UnityEngine
 			return copy;
 		}
 
+		// As Unity's serializer does for a new script: its serialized strings, lists, arrays and [Serializable]
+		// class fields are never null.
+		internal static void InitSerializedFields(object target, int depth)
+		{
+			for (Type t = target.GetType(); t != null && t.Assembly != s_EngineAssembly; t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
+					if (f.GetValue(target) != null) continue;
+					Type ft = f.FieldType;
+					if (ft == typeof(string)) f.SetValue(target, string.Empty);
+					else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(ft));
+					else if (depth < 7 && ft.IsClass && !ft.IsAbstract && ft.IsDefined(typeof(SerializableAttribute), false)
+						&& !typeof(Object).IsAssignableFrom(ft) && !typeof(Delegate).IsAssignableFrom(ft)
+						&& ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+					{
+						object value = Activator.CreateInstance(ft, true);
+						InitSerializedFields(value, depth + 1);
+						f.SetValue(target, value);
+					}
+				}
+			}
+		}
+
 		private static void CopyFields(object source, object target, Dictionary<object, object> map, int depth)
 		{
 			for (Type t = source.GetType(); t != null && t != typeof(object); t = t.BaseType)

@@ -85,6 +85,7 @@ namespace UnityEngine
 		{
 			if (componentType == typeof(Transform)) return m_Transform;
 			var c = (Component)Activator.CreateInstance(componentType, true);
+			Cloner.InitSerializedFields(c, 0);
 			c.m_GameObject = this;
 			m_Components.Add(c);
 			Engine.OnComponentAdded(c);
