@@ -412,6 +412,7 @@ public class AudioMgr : MonoBehaviour
 				m_SoundSource.Stop();
 				m_SoundVolume = 1f;
 			}
+			m_SoundSource.volume = m_SoundVolume;
 		}
 	}
 	

@@ -286,6 +286,7 @@ public class CoreStateMgr : MonoBehaviour
 
 		Version.ParseVersionNumber();
 
+		PurchaseSystemManager.ItemPurchased += PurchaseSystemManager_ItemPurchased;
 		Initialized = true;
 	}
 

@@ -205,7 +205,7 @@ public class MainMenuAnimationControl : MonoBehaviour
 				else if (m_CharacterReady == 2)
 				{
  					//not finished
-					if (!m_OptionButtonAnim.IsPlaying("Enter"))
+					if (m_OptionsButtonReady == 1 && !m_OptionButtonAnim.IsPlaying("Enter"))
 					{
 						//Progress
 						m_OptionsButtonReady = 2;

@@ -209,9 +209,11 @@ public static class PlayerOperations
 		return null;
 	}
 
+	// the store hands back the lower-cased product id the game asked for (RecipeOverviewAnimControl.BuyButtonClicked)
 	private static bool IsUnlocked(string name)
 	{
 		Profile.Player player = CurrentPlayer;
-		return player != null && player.UnlockedRecipies != null && name != null && player.UnlockedRecipies.Contains(name);
+		return player != null && player.UnlockedRecipies != null && name != null
+			&& player.UnlockedRecipies.Exists(unlocked => string.Equals(unlocked, name, System.StringComparison.OrdinalIgnoreCase));
 	}
 }

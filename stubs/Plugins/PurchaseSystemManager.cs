@@ -1,4 +1,5 @@
 // Stands in for the billing plug-in (PurchaseSystemManager): nothing is paid, so a purchase fails unless a test marked the product paid.
+// The answer comes in the next frame, as the store's reply does.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -11,6 +12,11 @@ public static class PurchaseSystemManager
     private static readonly HashSet<string> s_PaidForTest = new HashSet<string>();
 
     public static void PurchaseItem(string productId)
+    {
+        Engine.RunNextFrame(() => Answer(productId));
+    }
+
+    private static void Answer(string productId)
     {
         if (s_PaidForTest.Contains(productId))
         {

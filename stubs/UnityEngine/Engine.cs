@@ -34,8 +34,13 @@ namespace UnityEngine
 		private static readonly Dictionary<string, MethodInfo> s_Methods = new Dictionary<string, MethodInfo>();
 		internal static readonly List<Exception> Exceptions = new List<Exception>();
 		internal static bool InFrame;
+		private static readonly List<Action> s_NextFrame = new List<Action>();
+		private static bool s_StartFocusSent;
 
 		internal static void Register(GameObject go) { s_Objects.Add(go); }
+
+		// A plug-in's answer that comes back later, as native callbacks do: delivered at the start of the next frame.
+		internal static void RunNextFrame(Action answer) { s_NextFrame.Add(answer); }
 
 		internal static IEnumerable<GameObject> SceneObjects()
 		{
@@ -57,6 +62,8 @@ namespace UnityEngine
 			s_LevelIndices.Clear();
 			Exceptions.Clear();
 			InFrame = false;
+			s_NextFrame.Clear();
+			s_StartFocusSent = false;
 		}
 
 		// ---------------------------------------------------------------- messages
@@ -485,6 +492,19 @@ namespace UnityEngine
 			InFrame = true;
 			Time.Advance(deltaTime);
 			Input.BeginFrame();
+			// Answers from outside the game (a plug-in's native callback, such as the store's reply) arrive here.
+			foreach (Action answer in s_NextFrame.ToList())
+			{
+				s_NextFrame.Remove(answer);
+				try { answer(); }
+				catch (Exception e) { RecordException(e, null); }
+			}
+			// As Unity's player does at launch, the woken scripts are told once that the app has focus.
+			if (!s_StartFocusSent)
+			{
+				s_StartFocusSent = true;
+				Broadcast("OnApplicationFocus", true);
+			}
 
 			List<MonoBehaviour> behaviours = LiveBehaviours();
 			for (int pass = 0; pass < 8; pass++)
