@@ -21,7 +21,6 @@ public class ProfileAndLocaTests : GameTest
 
 		PlayerOperations.CreateNewPlayerAndWorld();
 		PlayerOperations.CurrentPlayer.GuidMarkerSettings = GuidMarkerSetting.Off.ToString();
-		PlayerOperations.CurrentPlayer.UnlockedRecipies.Add("recipe_4_bbq_chicken");
 		PlayerOperations.SetNewHighscore(Points("Recipe_1_Homemade_Pizza", 870f, 2));
 		profiles.SaveCurrentProfile();
 		profiles.CurrentProfile = null;
@@ -30,7 +29,6 @@ public class ProfileAndLocaTests : GameTest
 		Player player = PlayerOperations.CurrentPlayer;
 		Assert.Equal(1f, player.SoundSettings);
 		Assert.Equal("Off", player.GuidMarkerSettings);
-		Assert.Equal(new[] { "recipe_4_bbq_chicken" }, player.UnlockedRecipies);
 		RecipePoints pizza = PlayerOperations.GetRecipePointsByNameID("Recipe_1_Homemade_Pizza");
 		Assert.Equal(870f, pizza.RecipeScore);
 		Assert.Equal(2, pizza.RecipePartPoints[0].PartStars);

@@ -545,7 +545,7 @@ public class CookingStateManager : MonoBehaviour
 
             LeaveButtons();
             m_EnablePauseCounter = false;
-            RecipeMgr.m_ActualRecipe.m_RecipeParts[RecipeMgr.m_ActualRecipe.m_CurrentPartIndex].m_PartStartTime.AddSeconds(m_PauseCount);
+            RecipeMgr.m_ActualRecipe.m_RecipeParts[RecipeMgr.m_ActualRecipe.m_CurrentPartIndex].m_PartStartTime = RecipeMgr.m_ActualRecipe.m_RecipeParts[RecipeMgr.m_ActualRecipe.m_CurrentPartIndex].m_PartStartTime.AddSeconds(m_PauseCount);
 
             CoreStateMgr.Instance.Overlay.SetActiveRecursively(false);
 

@@ -1,4 +1,5 @@
 // Balancing data of a kitchen object: which asset shows it and in which state.
+[System.Serializable]
 public class KitchenObjectBalancingData
 {
     public int ObjectId;

@@ -135,6 +135,9 @@ public class RecipeAction
             assetTransform.localScale = localScale;
 
             asset.InteractionModuleBalancingData = modulData;
+
+            // the module signals its asset when its target is reached
+            modul.OnCompleted += asset.RaiseOnCompleted;
         }
 
         if (modul is DrawModul && !AttachDrawPattern((DrawModul)modul, modulData))
