@@ -6,25 +6,6 @@ using Xunit;
 // Issue 9: the cooking screen — part intro, clock, pause menu, confirmation and guide-marker pop-ups, wait timer.
 public class CookingScreenTests : GameTest
 {
-	// Boots, loads the Cooking UI as the overview's Start does, starts the recipe through RecipeMgr and brings up
-	// the part intro as the end of the loading bar does (CoreStateMgr.EnableIngameUI).
-	private static CookingStateManager StartCooking(string recipe)
-	{
-		Boot();
-		CookingScene.Register();
-		KitchenScenes.Register();
-		MenuScenes.Register();
-		SceneMgr.Instance.isInMenu = false;
-		Application.LoadLevelAdditive("Cooking");
-		EngineHost.Step();
-		RecipeMgr.StartRecipe(recipe);
-		EngineHost.Step();
-		CookingStateManager cooking = CoreStateMgr.Instance.Cooking;
-		cooking.EnableUI();
-		EngineHost.Run(1f);
-		return cooking;
-	}
-
 	private static RecipePart CurrentPart
 	{
 		get { return RecipeMgr.m_ActualRecipe.m_RecipeParts[RecipeMgr.m_ActualRecipe.m_CurrentPartIndex]; }

@@ -11,14 +11,7 @@ public class KitchenInteractionTests : GameTest
 	// goes on to the wanted part as the result screen's continue does, and taps Sara's intro away.
 	private static Recipe CookPart(string recipeName, int partIndex)
 	{
-		Boot();
-		CookingScene.Register();
-		KitchenScenes.Register();
-		SceneMgr.Instance.isInMenu = false;
-		Application.LoadLevelAdditive("Cooking");
-		CoreStateMgr.Instance.m_LevelToLoad = recipeName;
-		CoreStateMgr.Instance.DoLoadingScreen(2f);
-		EngineHost.Run(4f);
+		StartCooking(recipeName);
 		for (int i = 0; i < partIndex; i++)
 		{
 			NextPart();

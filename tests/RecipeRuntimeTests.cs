@@ -8,21 +8,6 @@ public class RecipeRuntimeTests : GameTest
 	internal const string Pizza = "Recipe_1_Homemade_Pizza";        // 4 parts: Kitchen (1 step), Worktop (2 steps) …
 	internal const string Lasagne = "Recipe_7_ChickenLasagne";      // 3 parts
 
-	// As the recipe overview's start button does it: the Cooking UI is loaded and the loading screen starts the
-	// recipe (RecipeMgr.StartRecipe); when it is gone the part's intro shows.
-	internal static CookingStateManager StartRecipe(string recipeName)
-	{
-		Boot();
-		CookingScene.Register();
-		KitchenScenes.Register();
-		SceneMgr.Instance.isInMenu = false;
-		Application.LoadLevelAdditive("Cooking");
-		CoreStateMgr.Instance.m_LevelToLoad = recipeName;
-		CoreStateMgr.Instance.DoLoadingScreen(2f);
-		EngineHost.Run(4f);
-		return CoreStateMgr.Instance.Cooking;
-	}
-
 	// The module of the kitchen object at the slot.
 	internal static IInteractionModul ModulAt(string slotId)
 	{
@@ -38,10 +23,10 @@ public class RecipeRuntimeTests : GameTest
 		// the cookbooks of this app, one to buy, one previewing a recipe of another; the lite app's cookbook is left out
 		Assert.Equal(new[] { RecipeType.available, RecipeType.available, RecipeType.buy }, RecipeMgr.m_AllCookbooks.Select(c => c.Type));
 		Assert.Equal(new[] { "Recipe_3_RedVelvetCake" }, RecipeMgr.m_AllCookbooks[0].PreviewRecipeList.RecipeNames);
-		Assert.Equal(RecipeType.available, RecipeMgr.GetRecipeByName("Recipe_1_Homemade_Pizza").m_BalancingData.RecipeType);
+		Assert.Equal(RecipeType.available, RecipeMgr.GetRecipeByName(Pizza).m_BalancingData.RecipeType);
 		Assert.Equal(RecipeType.locked, RecipeMgr.GetRecipeByName("Recipe_3_RedVelvetCake").m_BalancingData.RecipeType);
 		Assert.Equal(RecipeType.buy, RecipeMgr.GetRecipeByName("Recipe_4_BBQ_Chicken").m_BalancingData.RecipeType);
-		Assert.Equal(3, RecipeMgr.GetRecipeByName("Recipe_7_ChickenLasagne").m_RecipeParts.Count);
+		Assert.Equal(3, RecipeMgr.GetRecipeByName(Lasagne).m_RecipeParts.Count);
 
 		// every part of every recipe plays in a level of the game, on its clock, and each module acts on an object the part places
 		foreach (Recipe recipe in RecipeMgr.m_Recipes)
@@ -70,7 +55,7 @@ public class RecipeRuntimeTests : GameTest
 	[Fact]
 	public void Runtime_AStartedRecipeGoesFromItsFirstActionThroughAFinishedModuleToTheNextStepAndAsksForTheResult()
 	{
-		CookingStateManager cooking = StartRecipe(Pizza);
+		CookingStateManager cooking = StartCooking(Pizza);
 		Recipe recipe = RecipeMgr.m_ActualRecipe;
 		cooking.TabOnScreen(); // the intro's continue button
 		EngineHost.Run(1f);
@@ -123,7 +108,7 @@ public class RecipeRuntimeTests : GameTest
 	public void StartRecipe_StartedByCodeLandsBackOnTheCurrentPartAndStep()
 	{
 		const string rolls = "Recipe_2_CaliforniaRolls"; // not the first recipe of the list: parts Kitchen, Cooktop, Worktop (2 steps) …
-		StartRecipe(rolls);
+		StartCooking(rolls);
 		Recipe recipe = RecipeMgr.m_ActualRecipe;
 		// the game stands in the second step of the third part, in its first module
 		recipe.m_CurrentPartIndex = 2;

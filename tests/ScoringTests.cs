@@ -25,7 +25,7 @@ public class ScoringTests : GameTest
 	}
 
 	// The booted game in the cooking state: the Cooking UI up, the game levels registered.
-	private static void StartCooking()
+	private static void EnterCookingState()
 	{
 		Boot();
 		CookingScene.Register();
@@ -69,7 +69,7 @@ public class ScoringTests : GameTest
 	[Fact]
 	public void Result_AFinishedPartIsScoredAndShownWithSarasCommentAndContinueBringsTheNextPartsIntro()
 	{
-		CookingStateManager cooking = RecipeRuntimeTests.StartRecipe(Pizza);
+		CookingStateManager cooking = StartCooking(Pizza);
 		ResultScene.Register();
 		cooking.TabOnScreen();
 		EngineHost.Run(1f);
@@ -103,7 +103,7 @@ public class ScoringTests : GameTest
 	[Fact]
 	public void Scoring_ThePartsPlayedSoFarAreScoredFromTheirTimesAgainstPartAndBufferTimes()
 	{
-		StartCooking();
+		EnterCookingState();
 		StoreHighscore(Pizza, 2000f);
 
 		// part 1 ran 90 s past its 10 s buffer (no time bonus), part 2 used half of its 90 s after its 15 s buffer
@@ -132,7 +132,7 @@ public class ScoringTests : GameTest
 	public void Scoring_TheLastPartGivesTheRecipesStarsSarasFinalCommentInThePlayersLanguageAndABeatenHighscore()
 	{
 		PlayerPrefs.SetString("user_language", "German");
-		StartCooking();
+		EnterCookingState();
 		StoreHighscore(Lasagne, 5000f);
 
 		// all three parts within their buffer times
@@ -163,7 +163,7 @@ public class ScoringTests : GameTest
 	[Fact]
 	public void Scoring_ARecipeWithoutThreeOrFourPartsLogsTheErrorAndClosesTheResult()
 	{
-		StartCooking();
+		EnterCookingState();
 		RecipeMgr.GetRecipeByName(Pizza).m_RecipeParts.RemoveRange(2, 2);
 
 		ShowResult(Pizza, 10, 10);
@@ -179,7 +179,7 @@ public class ScoringTests : GameTest
 	public void Continue_AfterTheLastPartGoesBackToTheCookbookMenuWithAnAdWhenChartboostAllowsIt()
 	{
 		Application.platform = RuntimePlatform.Android; // the ads service shows through Chartboost
-		StartCooking();
+		EnterCookingState();
 		CharboostController chartboost = GameObject.Find("ChartboostCb").GetComponent<CharboostController>();
 		chartboost.m_MinAdIntervalInSec = 1f; // more than a second has passed since boot
 		ScoringMgr scoring = ShowResult(Lasagne, 10, 15, 20);
@@ -194,8 +194,7 @@ public class ScoringTests : GameTest
 		Assert.True(SceneMgr.Instance.isInMenu);
 		Assert.Equal("SCC_Mainmenu", AudioMgr.Instance.m_MusicSource.clip.name);
 		Assert.False(SceneMgr.Instance.LoadedMenuSceneRoots.ContainsKey("Cooking"));
-		CookbookUIMgr cookbook = MenuScenes.Root<CookbookUIMgr>("Cookbook");
-		Assert.NotNull(cookbook);
+		Assert.NotNull(MenuScenes.Root<CookbookUIMgr>("Cookbook"));
 		Assert.True(Result() == null);
 		AssertNoExceptions();
 	}
@@ -203,7 +202,7 @@ public class ScoringTests : GameTest
 	[Fact]
 	public void PlayAgain_RestartsTheRecipeFromItsFirstPart()
 	{
-		StartCooking();
+		EnterCookingState();
 		ScoringMgr scoring = ShowResult(Lasagne, 10, 15, 20);
 		RunUntil(() => Logged("Superb got new HighScore"));
 

@@ -1,18 +1,11 @@
-// Stands in for uScript's FriendlyName attribute (visual scripting plug-in), as uScript.FriendlyName.
-using System;
-
+// Stands in for uScript's FriendlyName attribute (visual scripting plug-in), as uScript.FriendlyName: the same
+// attribute as the global spelling.
 namespace uScript
 {
-    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-    public class FriendlyNameAttribute : Attribute
+    public class FriendlyNameAttribute : global::FriendlyNameAttribute
     {
-        public string Name;
-        public string Description;
-
-        public FriendlyNameAttribute(string name, string description)
+        public FriendlyNameAttribute(string name, string description) : base(name, description)
         {
-            Name = name;
-            Description = description;
         }
     }
 }

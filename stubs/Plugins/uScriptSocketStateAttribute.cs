@@ -1,18 +1,11 @@
-// Stands in for uScript's SocketState attribute (visual scripting plug-in), as uScript.SocketState.
-using System;
-
+// Stands in for uScript's SocketState attribute (visual scripting plug-in), as uScript.SocketState: the same
+// attribute as the global spelling.
 namespace uScript
 {
-    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-    public class SocketStateAttribute : Attribute
+    public class SocketStateAttribute : global::SocketStateAttribute
     {
-        public bool Visible;
-        public bool Locked;
-
-        public SocketStateAttribute(bool visible, bool locked)
+        public SocketStateAttribute(bool visible, bool locked) : base(visible, locked)
         {
-            Visible = visible;
-            Locked = locked;
         }
     }
 }

@@ -70,6 +70,22 @@ public abstract class GameTest : IDisposable
 		return core;
 	}
 
+	// Starts a recipe as the recipe overview's start button does: the Cooking UI is loaded and the loading screen
+	// starts the recipe (RecipeMgr.StartRecipe); when it is gone, the part's intro shows. The game's levels are built.
+	protected static CookingStateManager StartCooking(string recipeName)
+	{
+		Boot();
+		CookingScene.Register();
+		KitchenScenes.Register();
+		MenuScenes.Register();
+		SceneMgr.Instance.isInMenu = false;
+		Application.LoadLevelAdditive("Cooking");
+		CoreStateMgr.Instance.m_LevelToLoad = recipeName;
+		CoreStateMgr.Instance.DoLoadingScreen(2f);
+		EngineHost.Run(4f);
+		return CoreStateMgr.Instance.Cooking;
+	}
+
 	protected static void AssertNoExceptions()
 	{
 		Assert.True(EngineHost.Exceptions.Count == 0, string.Join("\n", EngineHost.Exceptions.Select(e => e.ToString())));
