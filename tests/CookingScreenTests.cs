@@ -6,6 +6,30 @@ using Xunit;
 // Issue 9: the cooking screen — part intro, clock, pause menu, confirmation and guide-marker pop-ups, wait timer.
 public class CookingScreenTests : GameTest
 {
+	// California rolls' second part on the cooktop: its intro left and the stove tapped, so the Wait module runs.
+	private static CookingStateManager WaitOnTheCooktop()
+	{
+		CookingStateManager cooking = StartCooking("Recipe_2_CaliforniaRolls");
+		RecipeMgr.m_ActualRecipe.TryToLoadNextPart();
+		EngineHost.Step();
+		cooking.EnableIntro();
+		cooking.TabOnScreen();
+		EngineHost.Run(1.5f);
+		Object.FindObjectOfType<ButtonTabModul>().FinishInteraction();
+		return cooking;
+	}
+
+	// The pizza's first part under way, then the pause menu opened and all its buttons in.
+	private static CookingStateManager PauseThePizza()
+	{
+		CookingStateManager cooking = StartCooking("Recipe_1_Homemade_Pizza");
+		cooking.TabOnScreen();
+		EngineHost.Run(1.5f);
+		cooking.PauseButtonClicked();
+		EngineHost.Run(3f);
+		return cooking;
+	}
+
 	private static RecipePart CurrentPart
 	{
 		get { return RecipeMgr.m_ActualRecipe.m_RecipeParts[RecipeMgr.m_ActualRecipe.m_CurrentPartIndex]; }
@@ -83,13 +107,7 @@ public class CookingScreenTests : GameTest
 	[Fact]
 	public void PauseMenu_PausesTheSceneAndWaitTimer_ButtonsComeInOneByOne_BackResumesAll()
 	{
-		CookingStateManager cooking = StartCooking("Recipe_2_CaliforniaRolls");
-		RecipeMgr.m_ActualRecipe.TryToLoadNextPart();
-		EngineHost.Step();
-		cooking.EnableIntro();
-		cooking.TabOnScreen();
-		EngineHost.Run(1.5f);
-		Object.FindObjectOfType<ButtonTabModul>().FinishInteraction();
+		CookingStateManager cooking = WaitOnTheCooktop();
 		EngineHost.Run(1f);
 		Assert.True(cooking.m_EnableTimer);
 		var particles = BootScene.NewObject("Steam", SceneMgr.Instance.m_Cooktop.transform).AddComponent<ParticleSystem>();
@@ -127,11 +145,7 @@ public class CookingScreenTests : GameTest
 	[Fact]
 	public void PauseMenu_GuideMarkerButtonSwitchesSavesAndRefreshesTheMarkers_OptionsOpensOptions()
 	{
-		CookingStateManager cooking = StartCooking("Recipe_1_Homemade_Pizza");
-		cooking.TabOnScreen();
-		EngineHost.Run(1.5f);
-		cooking.PauseButtonClicked();
-		EngineHost.Run(3f);
+		CookingStateManager cooking = PauseThePizza();
 		Assert.Equal(English__United_States_.Texts["mgo_btn_guideon"], cooking.m_GuideMarkerLabel.text);
 		DoorController fridge = CoreStateMgr.Instance.m_KitchenController.m_Doors[5];
 		Assert.True(fridge.m_GuideMarker.activeSelf);
@@ -153,11 +167,7 @@ public class CookingScreenTests : GameTest
 	[Fact]
 	public void ConfirmationPopup_Restart_NoKeepsTheGame_YesRestartsTheRecipe()
 	{
-		CookingStateManager cooking = StartCooking("Recipe_1_Homemade_Pizza");
-		cooking.TabOnScreen();
-		EngineHost.Run(1.5f);
-		cooking.PauseButtonClicked();
-		EngineHost.Run(3f);
+		CookingStateManager cooking = PauseThePizza();
 
 		ConfimationPopupControl popup = OpenConfirmation(cooking.RestartButtonClicked);
 		Assert.Equal(English__United_States_.Texts["pc_txt_warningrestart"], popup.m_Label.text);
@@ -185,11 +195,7 @@ public class CookingScreenTests : GameTest
 	[Fact]
 	public void ConfirmationPopup_LeaveToTheRecipeMenu_DestroysTheGameScene()
 	{
-		CookingStateManager cooking = StartCooking("Recipe_1_Homemade_Pizza");
-		cooking.TabOnScreen();
-		EngineHost.Run(1.5f);
-		cooking.PauseButtonClicked();
-		EngineHost.Run(3f);
+		CookingStateManager cooking = PauseThePizza();
 		KitchenStateMgr gameKitchen = SceneMgr.Instance.m_Kitchen;
 
 		ConfimationPopupControl popup = OpenConfirmation(cooking.RecipeButtonClicked);
@@ -210,11 +216,7 @@ public class CookingScreenTests : GameTest
 	[Fact]
 	public void ConfirmationPopup_LeaveToTheMainMenu_DestroysTheGameScene()
 	{
-		CookingStateManager cooking = StartCooking("Recipe_1_Homemade_Pizza");
-		cooking.TabOnScreen();
-		EngineHost.Run(1.5f);
-		cooking.PauseButtonClicked();
-		EngineHost.Run(3f);
+		CookingStateManager cooking = PauseThePizza();
 		KitchenStateMgr gameKitchen = SceneMgr.Instance.m_Kitchen;
 
 		OpenConfirmation(cooking.MenuButtonClicked).YesButtonClicked();
@@ -232,13 +234,7 @@ public class CookingScreenTests : GameTest
 	[Fact]
 	public void WaitTimer_CountsTheRecipesWaitTimeDown_ThenFinishesTheWaitingModuleAndPopsAway()
 	{
-		CookingStateManager cooking = StartCooking("Recipe_2_CaliforniaRolls");
-		RecipeMgr.m_ActualRecipe.TryToLoadNextPart();
-		EngineHost.Step();
-		cooking.EnableIntro();
-		cooking.TabOnScreen();
-		EngineHost.Run(1.5f);
-		Object.FindObjectOfType<ButtonTabModul>().FinishInteraction();
+		CookingStateManager cooking = WaitOnTheCooktop();
 		EngineHost.Run(0.2f);
 
 		WaitModul wait = Object.FindObjectOfType<WaitModul>();
