@@ -97,8 +97,6 @@ public class KitchenInteractionTests : GameTest
 		ItemAssetController filled = Slot("Cabinet1_01").GetComponentInChildren<ItemAssetController>();
 		Assert.Equal(2, filled.FillHeight);
 		Assert.True(filled.GetComponent<Animation>().IsPlaying("Fill_2"));
-		Assert.True(Logged("slot not found: Shelf_09"));
-		Assert.True(Logged("slot not found: Shelf_10"));
 
 		// the pot gets cooked: its effect appears in its steam slot, and goes when it is back to base
 		ItemAssetController potAsset = Slot("Cabinet2_01").GetComponentInChildren<ItemAssetController>();

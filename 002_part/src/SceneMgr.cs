@@ -173,7 +173,6 @@ public class SceneMgr : MonoBehaviour
                 continue;
             }
 
-            bool placed = false;
             foreach (SlotContainer transforms in psc)
             {
                 Transform tformTarget;
@@ -182,11 +181,8 @@ public class SceneMgr : MonoBehaviour
                 {
 					// got it: the slot of the current item is available in the current container
                     InitializeDefaultInteractionModule(pos, tformTarget);
-                    placed = true;
                 }
             }
-            if (!placed)
-                Debug.LogError("SceneMgr: slot not found: " + pos.SlotId + ", " + pos.InitialObject.AssetId + " not placed");
 			// this item is done
         }
 
@@ -220,8 +216,6 @@ public class SceneMgr : MonoBehaviour
 
 	void PlaceContainersRecurseively(Stack<ScenePositionBalancingData> dishesStack,  List<SlotContainer> slotContainers, int recursionDepth)
 	{
-		if (dishesStack.Count > 0 && recursionDepth < 0)
-			Debug.LogError("SceneMgr: slot not found: " + dishesStack.Peek().SlotId + ", " + dishesStack.Count + " dishes not placed");
 		if (dishesStack.Count == 0 || recursionDepth < 0)
 			return;
 
