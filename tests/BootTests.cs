@@ -15,7 +15,7 @@ public class BootTests : GameTest
 		Assert.Contains(RecipeMgr.m_Recipes, r => r.GetRecipeName() == "Recipe_1_Homemade_Pizza");
 		Assert.Equal(BalancingDataProvider.GetCookbooks().CookbooksPerApp().Count, RecipeMgr.m_AllCookbooks.Count);
 		Assert.True(SceneMgr.Instance.isInMenu);
-		Assert.Equal("Main", Application.loadedLevelName);
+		Assert.Equal("Kitchen", Application.loadedLevelName);
 		Assert.True(Logged("Loaded level Kitchen"));
 		Assert.Equal("SCC_Mainmenu", AudioMgr.Instance.m_MusicSource.clip.name);
 		Assert.True(AudioMgr.Instance.m_MusicSource.isPlaying);

@@ -142,6 +142,17 @@ public class KitchenInteractionTests : GameTest
 		Assert.Equal(start, flour.m_AssetController.transform.position);
 		Assert.False(flour.m_IsDone);
 
+		// the pause menu's Restart answered No: the pop-up's level came on top, the kitchen stays the loaded level
+		CookingStateManager cooking = CoreStateMgr.Instance.Cooking;
+		cooking.PauseButtonClicked();
+		EngineHost.Run(3f);
+		cooking.RestartButtonClicked();
+		EngineHost.Run(1f);
+		Object.FindObjectOfType<ConfimationPopupControl>().NoButtonClicked();
+		EngineHost.Run(1f);
+		cooking.BackButtonClicked();
+		EngineHost.Run(3f);
+
 		// dropped on the bowl: into the target slot, the label fades in and out, the part is done
 		Drag(flour.m_AssetController, ScreenOf(Slot("Target")));
 		Assert.True(flour.m_IsDone);

@@ -101,7 +101,7 @@ public class RecipeRuntimeTests : GameTest
 		Assert.False(recipe.TryToLoadNextPart());
 		EngineHost.Step();
 		Assert.Equal(2, recipe.m_CurrentPartIndex);
-		Assert.Equal("Main", Application.loadedLevelName);
+		Assert.Equal("Kitchen", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -194,6 +194,7 @@ public class ScoringTests : GameTest
 		Assert.True(SceneMgr.Instance.isInMenu);
 		Assert.Equal("SCC_Mainmenu", AudioMgr.Instance.m_MusicSource.clip.name);
 		Assert.False(SceneMgr.Instance.LoadedMenuSceneRoots.ContainsKey("Cooking"));
+		Assert.Empty(Object.FindObjectsOfType(typeof(CookingStateManager)));
 		Assert.NotNull(MenuScenes.Root<CookbookUIMgr>("Cookbook"));
 		Assert.True(Result() == null);
 		AssertNoExceptions();

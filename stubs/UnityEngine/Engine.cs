@@ -453,8 +453,11 @@ namespace UnityEngine
 					index = s_LevelIndices.Count;
 					s_LevelIndices[load.Key] = index;
 				}
-				Application.s_LoadedLevelName = load.Key;
-				Application.s_LoadedLevel = index;
+				if (!load.Value)
+				{
+					Application.s_LoadedLevelName = load.Key;
+					Application.s_LoadedLevel = index;
+				}
 				Debug.Log("Loaded level " + (load.Value ? "(additive) " : string.Empty) + load.Key);
 				Action builder;
 				if (EngineHost.LevelBuilders.TryGetValue(load.Key, out builder))

@@ -32,6 +32,7 @@ public static class CookingScene
 	public static CookingStateManager Build()
 	{
 		GameObject root = BootScene.NewObject("Cooking", null);
+		root.tag = "GameScene";
 		root.SetActive(false);
 		var cooking = root.AddComponent<CookingStateManager>();
 		Transform t = root.transform;
