@@ -132,9 +132,11 @@ public class CookingScreenTests : GameTest
 		Assert.Equal(buttons, order);
 		Assert.True(cooking.m_EnableButtons);
 
+		float clock = cooking.count;
 		cooking.BackButtonClicked();
 		EngineHost.Run(2f);
 		Assert.False(cooking.m_MenuActive);
+		Assert.Equal(clock + 2f, cooking.count, 1); // the part's clock goes on from where it stood
 		Assert.Equal(1f, stove["Cook"].speed);
 		Assert.True(cooking.m_EnableTimer);
 		Assert.True(cooking.m_WaitTime.gameObject.activeSelf);
@@ -242,11 +244,18 @@ public class CookingScreenTests : GameTest
 		Assert.True(cooking.m_WaitTime.gameObject.activeSelf);
 		Assert.True(cooking.m_WaitTime.IsPlaying("Enter"));
 		EngineHost.Run(2.5f);
-		Assert.StartsWith(English__United_States_.Texts["gen_lbl_wait"], cooking.m_DisplayValue.text);
 		Assert.InRange(cooking.m_WaitClock.sliderValue, 0.3f, 0.7f);
 		Assert.False(wait.m_IsDone);
 
-		EngineHost.Run(3f);
+		// the label counts the recipe's time left down in whole minutes, rounded up: it never shows 0
+		var shown = new System.Collections.Generic.List<string> { cooking.m_DisplayValue.text };
+		for (int frame = 0; frame < 100 && !wait.m_IsDone; frame++)
+		{
+			EngineHost.Step();
+			if (shown.Last() != cooking.m_DisplayValue.text) shown.Add(cooking.m_DisplayValue.text);
+		}
+		string waitText = English__United_States_.Texts["gen_lbl_wait"];
+		Assert.Equal(new[] { "5 minutes", "4 minutes", "3 minutes", "2 minutes", "1 minute" }.Select(m => waitText + m), shown);
 		Assert.True(wait.m_IsDone);
 		Assert.False(cooking.m_EnableTimer);
 		Assert.True(Logged("Play Workingsound: clock pop-away"));

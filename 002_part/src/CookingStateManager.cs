@@ -35,6 +35,7 @@ public class CookingStateManager : MonoBehaviour
     public UISprite m_GuideMarkerSprite;
 
     private bool m_EnablePartTimer;
+    private bool m_PartTimerWasEnabled;
     private bool m_EnablePauseCounter;
     public bool m_EnableButtons;
     public bool m_MenuActive = true;
@@ -545,6 +546,7 @@ public class CookingStateManager : MonoBehaviour
 
             LeaveButtons();
             m_EnablePauseCounter = false;
+            m_EnablePartTimer = m_PartTimerWasEnabled;
             RecipeMgr.m_ActualRecipe.m_RecipeParts[RecipeMgr.m_ActualRecipe.m_CurrentPartIndex].m_PartStartTime = RecipeMgr.m_ActualRecipe.m_RecipeParts[RecipeMgr.m_ActualRecipe.m_CurrentPartIndex].m_PartStartTime.AddSeconds(m_PauseCount);
 
             CoreStateMgr.Instance.Overlay.SetActiveRecursively(false);
@@ -746,6 +748,7 @@ public class CookingStateManager : MonoBehaviour
 
         CoreStateMgr.Instance.Overlay.SetActiveRecursively(true);
         m_MenuActive = true;
+        m_PartTimerWasEnabled = m_EnablePartTimer;
         m_EnablePartTimer = false;
         m_PauseCount = 0.0f;
         m_EnablePauseCounter = true;

@@ -4,7 +4,7 @@
 public static class FormatConverter
 {
 	/// <summary>
-	/// Seconds as "m:ss", e.g. 75 -> "1:15".
+	/// Seconds as whole minutes with the word of the player's language, e.g. 588 -> "9 minutes", 75 -> "1 minute".
 	/// </summary>
 	public static string FormatTimeShort(int seconds)
 	{
@@ -12,6 +12,7 @@ public static class FormatConverter
 		{
 			seconds = 0;
 		}
-		return (seconds / 60) + ":" + (seconds % 60).ToString("00");
+		int minutes = seconds / 60;
+		return minutes + " " + LocaHelper.Tr(minutes == 1 ? "time_minute" : "time_minutes");
 	}
 }
