@@ -80,14 +80,23 @@ public static class BootScene
 		managers.AddComponent<DrawToolController>();
 		managers.AddComponent<ExtensionLoader>();
 
-		GameObject fonts = NewObject("Fonts", null);
-		fonts.SetActive(false);
-		roots.Add(fonts);
+		// kept with the CoreStateMgr object through the level loads
+		GameObject fonts = NewObject("Fonts", core.transform);
 		var fontMgr = fonts.AddComponent<ReplacementFontManager>();
 		fontMgr.FontToReplaceHeader = NewObject("Font_Header", fonts.transform).AddComponent<UIFont>();
 		fontMgr.FontToReplaceLabel = NewObject("Font_Label", fonts.transform).AddComponent<UIFont>();
 		fontMgr.FontToReplaceText = NewObject("Font_Text", fonts.transform).AddComponent<UIFont>();
 		fontMgr.FontAssetProvider = fonts.AddComponent<GenericAssetProvider>();
+		// blank placeholder fonts (the art is not here) for the tables with letters outside the Latin fonts
+		foreach (string language in new[] { "Russian", "Polish" })
+		{
+			foreach (string font in new[] { "header", "label", "text" })
+			{
+				GameObject replacement = EngineHost.NewPrefab(language + "_" + font);
+				replacement.AddComponent<UIFont>();
+				fontMgr.FontAssetProvider.Assets.Add(replacement);
+			}
+		}
 
 		GameObject chartboost = NewObject("ChartboostCb", null);
 		chartboost.SetActive(false);

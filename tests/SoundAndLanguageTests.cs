@@ -136,16 +136,9 @@ public class SoundAndLanguageTests : GameTest
 	public void ReplacementFontsFollowTheLanguageOnStartAndOnLocaChanged()
 	{
 		PlayerPrefs.SetString("user_language", "Russian");
-		BootScene.Create();
+		Boot(); // the boot scene's fonts, through the menu's level loads
 		ReplacementFontManager fonts = Object.FindObjectOfType<ReplacementFontManager>();
-		foreach (string font in new[] { "header", "label", "text" })
-		{
-			GameObject replacement = EngineHost.NewPrefab("Russian_" + font);
-			replacement.AddComponent<UIFont>();
-			fonts.FontAssetProvider.Assets.Add(replacement);
-		}
-
-		EngineHost.Run(0.5f);
+		Assert.True(Logged("Loca changed to: Russian"));
 		Assert.Equal("Russian_header", fonts.FontToReplaceHeader.replacement.name);
 		Assert.Equal("Russian_label", fonts.FontToReplaceLabel.replacement.name);
 		Assert.Equal("Russian_text", fonts.FontToReplaceText.replacement.name);
