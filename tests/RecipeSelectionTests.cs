@@ -122,6 +122,7 @@ public class RecipeSelectionTests : GameTest
 	public void RecipeOverview_ShowsTheRecipeAndSarasTextAndStartLoadsCookingStartsTheRecipeAndClearsTheMenu()
 	{
 		CookingScene.Register();
+		KitchenScenes.Register();
 		RecipeOverviewAnimControl overview = OpenOverview(0);
 
 		Assert.Equal("Homemade Pizza", overview.m_Header.text);
@@ -144,6 +145,7 @@ public class RecipeSelectionTests : GameTest
 		Assert.True(RecipeMgr.m_RecipeInAction);
 		Assert.Equal(new[] { "Cooking", "Overlay" }, CoreStateMgr.Instance.SceneRoot.Cast<Transform>().Select(t => t.name).OrderBy(n => n));
 		Assert.Equal(new[] { "Cooking" }, SceneMgr.Instance.LoadedMenuSceneRoots.Keys);
+		Assert.IsType<DragAndDropModul>(RecipeRuntimeTests.ModulAt("Fridge_01")); // in the recipe's kitchen, not the menu's
 		Assert.False(SceneMgr.Instance.isInMenu);
 		Assert.False(AudioMgr.Instance.m_MusicSource.isPlaying);
 		AssertNoExceptions();

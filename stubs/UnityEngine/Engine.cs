@@ -548,12 +548,13 @@ namespace UnityEngine
 			}
 
 			RunEndOfFrameCoroutines();
-			RunLevelLoads();
+			// As in Unity, what was destroyed in the frame is gone before a level loaded in it comes.
 			foreach (PendingDestroy d in s_Destroys.Where(d => d.Due <= Time.time + 1e-5f).ToList())
 			{
 				s_Destroys.Remove(d);
 				if (!d.Target.m_Destroyed) DestroyNow(d.Target);
 			}
+			RunLevelLoads();
 			InFrame = false;
 		}
 
