@@ -28,16 +28,17 @@ using UnityEngine;
 // "Dish_<id>_..." when placed) and an FX slot "Steam". Tools: the whisk of "Dish" (MixerStirController, ToolContoller,
 // clip "Stir"), the knife of "Board" (ToolContoller, clip "Cut").
 // Interaction modules: one prefab per InteractionModulTypes (None is the plain IInteractionModul). Draw patterns
-// "pattern_cut|knead|stir|roll|spread": DrawInteractionControl with two vertical lines (x -40 and +40 from the dish),
-// each with the points "Point_0" (y +60) and "Point_1" (y -60), SphereColliders, tool clips "Cut"/"Stir"; slices
-// "slice_board_sliced_0/1". Guides for DragAndDrop and SingleTab: a TabGuide per SlotSize and a DragAndDropGuide
-// (child "Marker" tagged "GuideMarker"), with "Off" replacements. Effects: "FX_Disappear_Swipe_<SlotSize>",
-// "FX_Cooked", "FX_Baked", "FX_Sliced", "FX_Stir" (a ParticleSystem child). Atlases "Dishes", "Ingredients",
-// "Tools" holding every sprite the recipes' kitchen objects ask for, and the fill material "Milk".
+// "pattern_cut|knead|stir|roll|redvelvetcake_spread|lasagnasauce_spread" (DrawModul picks what a stroke does by the
+// name: stirring, the cake's or the sauce's spread, else a cut): DrawInteractionControl with two vertical lines
+// (x -40 and +40 from the dish), each with the points "Point_0" (y +60) and "Point_1" (y -60), SphereColliders, tool
+// clips "Cut"/"Stir"; slices "slice_board_sliced_0/1". Guides for DragAndDrop and SingleTab: a TabGuide per
+// SlotSize and a DragAndDropGuide (child "Marker" tagged "GuideMarker"), with "Off" replacements. Effects:
+// "FX_Disappear_Swipe_<SlotSize>", "FX_Cooked", "FX_Baked", "FX_Sliced", "FX_Stir" (a ParticleSystem child). Atlases
+// "Dishes", "Ingredients", "Tools" with every sprite the recipes' objects ask for, and the fill material "Milk".
 public static class KitchenScenes
 {
 	public static readonly string[] KitchenDoors = { "Cabinet1", "Cabinet2", "Cabinet3", "Cabinet4", "Freezer", "Fridge", "Oven" };
-	public static readonly string[] Patterns = { "pattern_cut", "pattern_knead", "pattern_stir", "pattern_roll", "pattern_spread" };
+	public static readonly string[] Patterns = { "pattern_cut", "pattern_knead", "pattern_stir", "pattern_roll", "pattern_redvelvetcake_spread", "pattern_lasagnasauce_spread" };
 
 	public static void Register()
 	{
