@@ -22,16 +22,17 @@ using UnityEngine;
 // - Cooktop (CooktopController): Cooktop_01, Cooktop_02 and the stove's "Buttons" (ButtonStateController; the
 //   SingleTab module's ButtonInteractionControl names "ButtonMainTabed").
 // Kitchen object prefabs, named as GameObjectMgr.GetKitchenObjectPrefabName gives them: "Ingredient", "Tool",
-// "Dish", "DishTool"; "Board" (a dish with a knife and two slices for cutting) and "Milk" (a fill with a
-// MeshRenderer). Each has an ItemAssetController with one UISprite "Base" (sprite "<AssetId>_Base[_On|_Off]") and a
-// BoxCollider; dishes have a SlotContainer child "Slots" (slot "Content", tool slot "Tool" holding a tool, renamed
-// "Dish_<id>_..." when placed) and an FX slot "Steam". Tools: the whisk of "Dish" (MixerStirController, ToolContoller,
-// clip "Stir"), the knife of "Board" (ToolContoller, clip "Cut").
+// "Dish", "DishTool"; "Board" and "BambooMat" (dishes drawn on as cuts: two slices, one slice adjustment a stroke)
+// and "Milk" (a fill with a MeshRenderer). Each has an ItemAssetController with one UISprite "Base" (sprite
+// "<AssetId>_Base[_On|_Off]") and a BoxCollider; dishes have a SlotContainer child "Slots" (slot "Content", tool slot
+// "Tool" holding a tool, renamed "Dish_<id>_..." when placed) and an FX slot "Steam". Tools: the whisk of "Dish"
+// (MixerStirController, ToolContoller, clip "Stir"), the knife of "Board" (clip "Cut"), the hands of "BambooMat"
+// (clip "Roll").
 // Interaction modules: one prefab per InteractionModulTypes (None is the plain IInteractionModul). Draw patterns
 // "pattern_cut|knead|stir|roll|redvelvetcake_spread|lasagnasauce_spread" (DrawModul picks what a stroke does by the
 // name: stirring, the cake's or the sauce's spread, else a cut): DrawInteractionControl with two vertical lines
 // (x -40 and +40 from the dish), each with the points "Point_0" (y +60) and "Point_1" (y -60), SphereColliders, tool
-// clips "Cut"/"Stir"; slices "slice_board_sliced_0/1". Guides for DragAndDrop and SingleTab: a TabGuide per
+// clips "Cut"/"Roll"/"Stir"; slices "slice_board_sliced_0/1". Guides for DragAndDrop and SingleTab: a TabGuide per
 // SlotSize and a DragAndDropGuide (child "Marker" tagged "GuideMarker"), with "Off" replacements. Effects:
 // "FX_Disappear_Swipe_<SlotSize>", "FX_Cooked", "FX_Baked", "FX_Sliced", "FX_Stir" (a ParticleSystem child). Atlases
 // "Dishes", "Ingredients", "Tools" with every sprite the recipes' objects ask for, and the fill material "Milk".
@@ -65,14 +66,15 @@ public static class KitchenScenes
 		}
 		objects.Prefabs.Add(Dish("Dish", "Whisk", "Stir"));
 		objects.Prefabs.Add(Dish("DishTool", "Whisk", "Stir"));
-		objects.Prefabs.Add(Board());
+		objects.Prefabs.Add(SlicedDish("Board", "Knife", "Cut"));
+		objects.Prefabs.Add(SlicedDish("BambooMat", "Hands", "Roll"));
 		GameObject milk = KitchenObject("Milk", new Vector3(100f, 100f, 10f));
 		milk.GetComponent<ItemAssetController>().MeshRenderers.Add(Child("Fill", milk.transform, Vector3.zero).AddComponent<MeshRenderer>());
 		objects.Prefabs.Add(milk);
 
 		foreach (string pattern in Patterns)
 		{
-			objects.Patterns.Add(Pattern(pattern, pattern.Contains("cut") ? "Cut" : "Stir"));
+			objects.Patterns.Add(Pattern(pattern, pattern.Contains("cut") ? "Cut" : pattern.Contains("roll") ? "Roll" : "Stir"));
 		}
 		for (int i = 0; i < 2; i++)
 		{
@@ -201,19 +203,20 @@ public static class KitchenScenes
 		return prefab;
 	}
 
-	// The cutting board: a dish with a knife in its tool slot and two slices, moved and swapped by the cuts.
-	private static GameObject Board()
+	// A dish drawn on as a cut (the board, the bamboo mat): its tool in its tool slot and two slices, one slice
+	// adjustment per stroke, moved and swapped by the strokes.
+	private static GameObject SlicedDish(string name, string toolName, string toolClip)
 	{
-		GameObject prefab = KitchenObject("Board", new Vector3(200f, 200f, 10f));
+		GameObject prefab = KitchenObject(name, new Vector3(200f, 200f, 10f));
 		GameObject slots = Child("Slots", prefab.transform, new Vector3(0f, 0f, -10f));
 		Slot("Content", slots.transform, Vector3.zero, false);
-		Tool("Knife", Slot("Tool", slots.transform, new Vector3(150f, 0f, 0f), true).transform, "Cut");
+		Tool(toolName, Slot("Tool", slots.transform, new Vector3(150f, 0f, 0f), true).transform, toolClip);
 		slots.AddComponent<SlotContainer>();
 		var asset = prefab.GetComponent<ItemAssetController>();
 		asset.FXSlots.Add(Slot("Steam", prefab.transform, new Vector3(0f, 80f, -5f), false));
 		for (int i = 1; i <= 2; i++)
 		{
-			UISprite slice = Sprite("Slice" + i, prefab.transform, "Board_Base_Slice" + i);
+			UISprite slice = Sprite("Slice" + i, prefab.transform, name + "_Base_Slice" + i);
 			var adjust = new SliceAdjustment { TransformToAdjust = slice.transform, ReplaceSprite = true, ChangeTransform = true, TargetPosition = new Vector3(-30f * i, 0f, -1f) };
 			var definition = new SliceAdjustmentDefinition();
 			definition.AdjustmentsPerStep.Add(adjust);
