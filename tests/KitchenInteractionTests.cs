@@ -210,6 +210,44 @@ public class KitchenInteractionTests : GameTest
 		AssertNoExceptions();
 	}
 
+	// Each pattern the recipes' drawing steps name, once, in one session: the recipe started through the loading screen
+	// as the overview's start button does, on to the step's part, its ingredient dropped from Worktop_02 onto
+	// Worktop_01, every line stroked; the step hears that the module is done.
+	[Fact]
+	public void EveryDrawingStepOfTheRecipesIsStrokedToItsFinishedModule()
+	{
+		StartCooking(RecipeRuntimeTests.Pizza);
+		var drawings = RecipeMgr.m_Recipes.SelectMany(r => r.m_BalancingData.Parts.SelectMany((part, index) => part.Steps.SelectMany(s => s.Actions).SelectMany(a => a.Moduls)
+			.Where(m => m.ModulType == InteractionModulTypes.Draw).Select(m => new { Recipe = r.GetRecipeName(), Part = index, m.SlotId, m.PatternId })))
+			.GroupBy(d => d.PatternId).Select(g => g.First()).ToList();
+		Assert.Equal(6, drawings.Count);
+
+		foreach (var draw in drawings)
+		{
+			CoreStateMgr.Instance.m_LevelToLoad = draw.Recipe;
+			CoreStateMgr.Instance.DoLoadingScreen(2f);
+			EngineHost.Run(4f);
+			for (int i = 0; i < draw.Part; i++)
+			{
+				NextPart();
+			}
+			CoreStateMgr.Instance.Cooking.TabOnScreen();
+			EngineHost.Run(1f);
+			Drag(Slot("Worktop_02").GetComponentInChildren<DragAndDropModul>().m_AssetController, Up(ScreenOf(Slot("Worktop_01")), -150f));
+			EngineHost.Run(0.5f);
+
+			DrawModul modul = Slot(draw.SlotId).GetComponentInChildren<DrawModul>();
+			foreach (LineDefinition line in modul.m_InteractionControl.LinesToDraw)
+			{
+				Swipe(ScreenOf(line.PointsToHit[0]), Up(ScreenOf(line.PointsToHit[0]), -60f), ScreenOf(line.PointsToHit[1]));
+				EngineHost.Run(1f);
+			}
+			EngineHost.Run(1f);
+			Assert.True(modul.m_IsDone && !RecipeMgr.m_ActualRecipe.m_RecipeParts[draw.Part].HasCurrentStep(), draw.PatternId);
+		}
+		AssertNoExceptions();
+	}
+
 	[Fact]
 	public void TappingTheStoveCallsItsButtonAndTheBlenderModuleFinishesAtOnce()
 	{
