@@ -96,9 +96,13 @@ public class SoundAndLanguageTests : GameTest
 		PlayerPrefs.SetString("user_language", "French");
 		audio.PlayVoiceSoundOneShot("mro_txt_homemadepizza", sara);
 		Assert.Equal("French_mro_txt_homemadepizza", audio.m_SoundSource.clip.name);
+		float length = audio.m_SoundSource.clip.length;
+		EngineHost.Run(length / 2);
 
 		PlayerPrefs.SetString("user_language", "German");
-		audio.PlayVoiceSoundOneShot("mro_txt_homemadepizza", sara);
+		audio.PlayVoiceSoundOneShot("mro_txt_homemadepizza", sara); // the first line's end does not cut this one
+		EngineHost.Run(length * 0.75f);
+		Assert.True(audio.m_SoundSource.isPlaying);
 		Assert.Equal("English__United_States_mro_txt_homemadepizza", audio.m_SoundSource.clip.name);
 		Assert.True(sara.m_EnableTalk);
 

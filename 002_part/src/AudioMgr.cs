@@ -166,6 +166,7 @@ public class AudioMgr : MonoBehaviour
 	
 	public void PlayStandardVoiceSoundOneShot(string voice,SaraTalkControl tk)
 	{
+		CancelInvoke("DeleteVoiceClip");
 		if(m_SoundSource.isPlaying)
 			m_SoundSource.Stop();
 	
@@ -253,6 +254,7 @@ public class AudioMgr : MonoBehaviour
 	}
 	public void PlayVoiceSoundOneShot(string voice,SaraTalkControl tk)
 	{
+		CancelInvoke("DeleteVoiceClip");
 		if(m_SoundSource.isPlaying)
 			m_SoundSource.Stop();
 		
