@@ -181,10 +181,12 @@ public class CookingScreenTests : GameTest
 
 		Recipe recipe = RecipeMgr.m_ActualRecipe;
 		recipe.m_RecipeParts[0].m_CurrentStepIndex = 1;
-		OpenConfirmation(cooking.RestartButtonClicked).YesButtonClicked();
+		popup = OpenConfirmation(cooking.RestartButtonClicked);
+		popup.YesButtonClicked();
+		popup.YesButtonClicked(); // a second tap while the pop-up leaves does nothing
 		EngineHost.Run(2f);
 
-		Assert.Contains(AnalyticsPluginMgr.Events, e => e.Name == "SCCReceipeRestartedEvent" && e.Parameters["ReceipeName"] == "Recipe_1_Homemade_Pizza");
+		Assert.Single(AnalyticsPluginMgr.Events, e => e.Name == "SCCReceipeRestartedEvent" && e.Parameters["ReceipeName"] == "Recipe_1_Homemade_Pizza");
 		Assert.True(Logged("Play Workingsound: open the loading page"));
 		Assert.Equal(0, recipe.m_CurrentPartIndex);
 		Assert.Equal(0, recipe.m_RecipeParts[0].m_CurrentStepIndex);

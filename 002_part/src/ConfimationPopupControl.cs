@@ -73,6 +73,7 @@ public class ConfimationPopupControl:MonoBehaviour
 
 	private void Close ()
 	{
+		m_ButtonsEnabled = false;
 		m_MainAnim.Play ("Leave");
 		m_CookingStateMgr.m_EnableButtons = true;
 		Invoke ("InvokeDestroy", m_MainAnim.GetClip ("Leave").length);
