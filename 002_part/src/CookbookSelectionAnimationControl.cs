@@ -104,6 +104,7 @@ public class CookbookSelectionAnimationControl : MonoBehaviour
     {
         if (m_EnableButtons)
         {
+            m_EnableButtons = false;
             m_StarDisplay.Play ("Leave");
             m_BackButton.Play ("Leave");
             if(!CoreStateMgr.Instance.premiumApp){
