@@ -64,8 +64,8 @@ public class CookingScreenTests : GameTest
 
 		EngineHost.Run(51f);
 		Assert.True(cooking.m_MenuPartTimeAnim.IsPlaying("Warning"));
-		Assert.True(Logged("Play Workingsound: time up"));
 		EngineHost.Run(18f);
+		Assert.Single(Debug.History, line => line.Contains("Play Workingsound: time up"));
 		Assert.True(cooking.count >= cooking.m_PartTime);
 		Assert.False(cooking.m_MenuPartTimeAnim.isPlaying);
 		AssertNoExceptions();

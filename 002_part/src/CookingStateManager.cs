@@ -141,7 +141,7 @@ public class CookingStateManager : MonoBehaviour
                     m_MenuPartTimeAnim.GetComponentInChildren<ParticleSystem>().Stop();
                 }
 
-                if (((count / m_PartTime) * 360.0f) >= 268.0f && ((count / m_PartTime) * 360.0f) <= 272.0f)
+                if ((((count - Time.deltaTime) / m_PartTime) * 360.0f) < 268.0f && ((count / m_PartTime) * 360.0f) >= 268.0f && ((count / m_PartTime) * 360.0f) <= 272.0f)
                 {
                     m_MenuPartTimeAnim.Play("Warning");
 
