@@ -108,7 +108,8 @@ public class DragAndDropModul : IInteractionModul
 
 
         }
-        m_DropGuide.Deactivate();
+        if (m_DropGuide != null)
+            m_DropGuide.Deactivate();
         if (m_TabInteractionGuide != null)
             m_TabInteractionGuide.Deactivate();
     }
@@ -118,8 +119,10 @@ public class DragAndDropModul : IInteractionModul
     /// </summary>
     public override void DisableMarker()
     {
-        Destroy(m_TabInteractionGuide.gameObject);
-        Destroy(m_DropGuide.gameObject);
+        if (m_TabInteractionGuide != null)
+            Destroy(m_TabInteractionGuide.gameObject);
+        if (m_DropGuide != null)
+            Destroy(m_DropGuide.gameObject);
     }
 
     private void OnEnable()
@@ -192,8 +195,10 @@ public class DragAndDropModul : IInteractionModul
                     }
                 }
 
-                m_TabInteractionGuide.gameObject.SetActiveRecursively(false);
-                m_DropGuide.gameObject.SetActiveRecursively(true);
+                if (m_TabInteractionGuide != null)
+                    m_TabInteractionGuide.gameObject.SetActiveRecursively(false);
+                if (m_DropGuide != null)
+                    m_DropGuide.gameObject.SetActiveRecursively(true);
 
                 //Set the start pos
                 m_StartPos = base.gameObject.transform.position;
@@ -205,7 +210,8 @@ public class DragAndDropModul : IInteractionModul
                 m_IsDragging = true;
                 OnDragMove(xStartPos, yStartPos);
 
-                m_DropGuide.Deactivate();
+                if (m_DropGuide != null)
+                    m_DropGuide.Deactivate();
                 if (m_TabInteractionGuide != null)
                     m_TabInteractionGuide.Deactivate();
 
@@ -378,7 +384,10 @@ public class DragAndDropModul : IInteractionModul
     /// <returns></returns>
     public bool IsInSameObject(IInteractionModul modul)
     {
-        SlotContainer container = modul.transform.parent.parent.GetComponent<SlotContainer>();
+        Transform grandParent = modul.transform.parent != null ? modul.transform.parent.parent : null;
+        SlotContainer container = grandParent != null ? grandParent.GetComponent<SlotContainer>() : null;
+        if (container == null)
+            return false;
         foreach (WorktopSlotController p in container.Slots)
         {
             if (p.name.ToLower().Equals(m_BalancingData.TargetSlotId.ToLower()))
