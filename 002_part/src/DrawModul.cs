@@ -562,6 +562,10 @@ public class DrawModul : IInteractionModul
                         PositionToChange.Add(sliceAdjustment.TargetPosition);
                     }
                 }
+                else
+                {
+                    return;
+                }
                 m_GotInvoked = false;
                 m_Index = currentIndex;
                 Invoke("InvokeChangeSpriteByCutFinish",0);
@@ -618,6 +622,7 @@ public class DrawModul : IInteractionModul
                 else
                 {
                     Debug.LogError("No Adjustments Set");
+                    return;
                 }
                 m_GotInvoked = false;
                 m_Index = currentIndex;
