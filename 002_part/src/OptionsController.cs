@@ -9,6 +9,10 @@ public class OptionsController : MonoBehaviour {
     LocaInitializer_LocaChanged(DIContainer.GetPlayerPrefsService().GetString("user_language"));
   }
 
+  void OnDestroy() {
+    LocaInitializer.LocaChanged -= LocaInitializer_LocaChanged;
+  }
+
   void m_SoundButton_Clicked() {
     if ((AudioListener.volume == 0f)) {
       m_SoundIcon.spriteName = "Sound_On";
