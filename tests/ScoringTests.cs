@@ -89,10 +89,11 @@ public class ScoringTests : GameTest
 		Assert.Equal(new[] { "*", "*", "*" }, Stars(scoring.m_PartScoreController[0]));
 		Assert.True(anim.m_ContinueButton.enabled);
 
-		scoring.NextPart(); // Continue
+		scoring.NextPart(); // Continue: the next part comes when the result has left
+		RunUntil(() => RecipeMgr.m_ActualRecipe.m_CurrentPartIndex == 1);
+		Assert.False(anim.m_CharacterAnim.IsPlaying("Leave"));
 		EngineHost.Run(5f);
 
-		Assert.Equal(1, RecipeMgr.m_ActualRecipe.m_CurrentPartIndex);
 		Assert.NotNull(Object.FindObjectOfType(typeof(WorktopController)));
 		Assert.True(Result() == null);
 		Assert.True(cooking.m_PartInfo.activeSelf);

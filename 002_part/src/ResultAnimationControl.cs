@@ -161,8 +161,9 @@ public class ResultAnimationControl : MonoBehaviour {
 						m_RepeatButtonReady = MenuItemAnimationStates.FadeOutDone;
 					}
 				}
-			}else{
+			}else if(m_RepeatButtonReady == MenuItemAnimationStates.FadeOutRunning){
 				m_FadeCounter--;
+				m_RepeatButtonReady = MenuItemAnimationStates.FadeOutDone;
 			}
 			
 			if(m_ContinueButtonReady == MenuItemAnimationStates.FadeOutRunning){
@@ -206,6 +207,8 @@ public class ResultAnimationControl : MonoBehaviour {
 				m_BuyPremiumAppButton.Play("Leave");
 			
 			m_RepeatButtonAnim.Play("Leave");
+			m_RepeatButtonReady = MenuItemAnimationStates.FadeOutRunning;
+		}else{
 			m_RepeatButtonReady = MenuItemAnimationStates.FadeOutRunning;
 		}
 		
