@@ -111,6 +111,7 @@ public class SceneMgr : MonoBehaviour
           if (mainGO == null)
           {
               Debug.LogError("Kein Main");
+              return;
           }
 
           mainGO.GetComponent<MainStateMgr>().m_MainAnim.Play("Leave_Right");
