@@ -194,8 +194,6 @@ public class CookingScreenTests : GameTest
 		AssertNoExceptions();
 	}
 
-	// ProzessRecipe's InvokeRecipeSelection is cancelled with the destroyed cooking UI, as in Unity: the player lands
-	// in the cookbook menu.
 	[Fact]
 	public void ConfirmationPopup_LeaveToTheRecipeMenu_DestroysTheGameScene()
 	{
@@ -212,7 +210,7 @@ public class CookingScreenTests : GameTest
 		Assert.False(SceneMgr.Instance.LoadedMenuSceneRoots.ContainsKey("Cooking"));
 		Assert.True(SceneMgr.Instance.isInMenu);
 		Assert.Null(RecipeMgr.m_ActualRecipe);
-		Assert.True(SceneMgr.Instance.LoadedMenuSceneRoots["Cookbook"].GetComponent<CookbookUIMgr>().m_CookbookSelection.activeSelf);
+		Assert.True(SceneMgr.Instance.LoadedMenuSceneRoots["Cookbook"].GetComponent<CookbookUIMgr>().m_RecipeSelection.activeSelf);
 		Assert.Equal("SCC_Mainmenu", AudioMgr.Instance.m_MusicSource.clip.name);
 		AssertNoExceptions();
 	}

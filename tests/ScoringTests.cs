@@ -196,7 +196,7 @@ public class ScoringTests : GameTest
 		Assert.Equal("SCC_Mainmenu", AudioMgr.Instance.m_MusicSource.clip.name);
 		Assert.False(SceneMgr.Instance.LoadedMenuSceneRoots.ContainsKey("Cooking"));
 		Assert.Empty(Object.FindObjectsOfType(typeof(CookingStateManager)));
-		Assert.NotNull(MenuScenes.Root<CookbookUIMgr>("Cookbook"));
+		Assert.True(MenuScenes.Root<CookbookUIMgr>("Cookbook").m_RecipeSelection.activeSelf);
 		Assert.True(Result() == null);
 		AssertNoExceptions();
 	}

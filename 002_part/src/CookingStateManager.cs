@@ -820,9 +820,8 @@ public class CookingStateManager : MonoBehaviour
         m_Pause.SetActiveRecursively(false);
         m_PartInfo.SetActiveRecursively(false);
 
-        Invoke("InvokeRecipeSelection", 1.0f);
+        SceneMgr.Instance.StartCoroutine(ScoringMgr.InvokeRecipeSelectionDelayed(1.0f));
         SceneMgr.Instance.LoadedMenuSceneRoots.Remove("Cooking");
-        RecipeMgr.m_ActualRecipe = null;
         Destroy(this.gameObject);
     }
 

@@ -363,9 +363,8 @@ public class ScoringMgr : MonoBehaviour
             SceneMgr.Instance.PlayMainMenuMusic();
 
             //Go to RecipeSelection
-            Invoke("InvokeRecipeSelection", 1.0f);
+            SceneMgr.Instance.StartCoroutine(InvokeRecipeSelectionDelayed(1.0f));
             SceneMgr.Instance.LoadedMenuSceneRoots.Remove("Cooking");
-            RecipeMgr.m_ActualRecipe = null;
             Destroy(this.gameObject);
         }
         else
@@ -633,6 +632,13 @@ public class ScoringMgr : MonoBehaviour
     void InvokeRecipeSelection()
     {
         SceneMgr.Instance.GoToState("RecipeSelection");
+    }
+
+    public static IEnumerator InvokeRecipeSelectionDelayed(float delay)
+    {
+        yield return new WaitForSeconds(delay);
+        SceneMgr.Instance.GoToState("RecipeSelection");
+        RecipeMgr.m_ActualRecipe = null;
     }
 
     void PlaySpeechBubbleAudio()
