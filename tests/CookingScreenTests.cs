@@ -3,7 +3,7 @@ using Bellanor.SarasCookingClass.Localization;
 using UnityEngine;
 using Xunit;
 
-// Issue 9: the cooking screen — part intro, clock, pause menu, confirmation and guide-marker pop-ups, wait timer.
+// The cooking screen — part intro, clock, pause menu, confirmation and guide-marker pop-ups, wait timer.
 public class CookingScreenTests : GameTest
 {
 	// California rolls' second part on the cooktop: its intro left and the stove tapped, so the Wait module runs.

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 10: the kitchen, worktop and cooktop scenes and their interactions, reached through the recipe runtime
+// The kitchen, worktop and cooktop scenes and their interactions, reached through the recipe runtime
 // and played with a finger (Input.SimulateMouse -> InputService).
 public class KitchenInteractionTests : GameTest
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Issue 7: the main menu, options and credits, as the game loads them after boot.
+// The main menu, options and credits, as the game loads them after boot.
 public class MainMenuTests : GameTest
 {
 	public MainMenuTests()

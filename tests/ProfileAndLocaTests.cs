@@ -3,7 +3,7 @@ using Bellanor.SarasCookingClass.Localization;
 using UnityEngine;
 using Xunit;
 
-// Issue 4: player profile, services and localization helpers.
+// Player profile, services and localization helpers.
 public class ProfileAndLocaTests : GameTest
 {
 	private static RecipePoints Points(string recipe, float score, int stars)

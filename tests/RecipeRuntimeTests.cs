@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 3: balancing data, recipes and the recipe runtime.
+// Balancing data, recipes and the recipe runtime.
 public class RecipeRuntimeTests : GameTest
 {
 	internal const string Pizza = "Recipe_1_Homemade_Pizza";        // 4 parts: Kitchen (1 step), Worktop (2 steps) …

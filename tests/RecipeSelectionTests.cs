@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 8: choosing a cookbook and a recipe, reading it, starting or buying it.
+// Choosing a cookbook and a recipe, reading it, starting or buying it.
 public class RecipeSelectionTests : GameTest
 {
 	private const string Pizza = "Recipe_1_Homemade_Pizza";

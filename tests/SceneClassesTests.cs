@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 5: the scene-side classes, run by their first-commit callers.
+// The scene-side classes, run by their first-commit callers.
 public class SceneClassesTests : GameTest
 {
 	private static ScenePositionBalancingData Position(string slotId, int objectId, string assetId, KitchenObjectType type)

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Issue 11: scoring and the result screen.
+// Scoring and the result screen.
 public class ScoringTests : GameTest
 {
 	private const string Pizza = RecipeRuntimeTests.Pizza;     // 4 parts: 60 s + 10 s buffer, 90 s + 15 s …

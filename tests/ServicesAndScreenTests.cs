@@ -3,7 +3,7 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-// Issue 13: ads, analytics, purchases, app settings and the screen helpers.
+// Ads, analytics, purchases, app settings and the screen helpers.
 public class ServicesAndScreenTests : GameTest
 {
 	private static readonly string[] s_AppRecipes =

@@ -3,7 +3,7 @@ using Bellanor.SarasCookingClass.Localization;
 using UnityEngine;
 using Xunit;
 
-// Issue 12: sound, voice, language and fonts.
+// Sound, voice, language and fonts.
 public class SoundAndLanguageTests : GameTest
 {
 	[Fact]
