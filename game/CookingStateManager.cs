@@ -1058,11 +1058,6 @@ public class CookingStateManager : MonoBehaviour
 
     #endregion
 
-    private void InvokeRecipeSelection()
-    {
-        SceneMgr.Instance.GoToState("RecipeSelection");
-    }
-
     public void FadeInOverlay()
     {
         m_OverlayFadeIn = true;

@@ -629,11 +629,6 @@ public class ScoringMgr : MonoBehaviour
         }
     }
 
-    void InvokeRecipeSelection()
-    {
-        SceneMgr.Instance.GoToState("RecipeSelection");
-    }
-
     public static IEnumerator InvokeRecipeSelectionDelayed(float delay)
     {
         yield return new WaitForSeconds(delay);
