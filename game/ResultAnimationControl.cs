@@ -207,10 +207,8 @@ public class ResultAnimationControl : MonoBehaviour {
 				m_BuyPremiumAppButton.Play("Leave");
 			
 			m_RepeatButtonAnim.Play("Leave");
-			m_RepeatButtonReady = MenuItemAnimationStates.FadeOutRunning;
-		}else{
-			m_RepeatButtonReady = MenuItemAnimationStates.FadeOutRunning;
 		}
+		m_RepeatButtonReady = MenuItemAnimationStates.FadeOutRunning;
 		
 		m_ContinueButtonAnim.Play("Leave");
 		m_ContinueButtonReady = MenuItemAnimationStates.FadeOutRunning;
